@@ -11,6 +11,7 @@ public static class Example {
 		rock.AddComponent<RockBehaviour>();
 		rock.AddComponent<Collider>();
 		Engine.scene.Clear();
+		Engine.timers.Clear();
 
 		var player = new GameObject("Player") { tag = "Player" };
 		player.transform.position = new Vector3(0, 0, -8);

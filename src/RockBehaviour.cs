@@ -12,6 +12,6 @@ public class RockBehaviour : MonoBehaviour {
 		// Spin and drift are scaled by deltaTime so the motion is frame-rate independent.
 		transform.Rotate(64*Time.deltaTime,128*Time.deltaTime, 0);
 		float speed = -2.0f;
-		transform.Translate(new Vector3(speed*Time.deltaTime, -1*Time.deltaTime, 0));
+		transform.Translate(new Vector3(speed*Time.deltaTime, -1*Time.deltaTime, 0), Space.World);
 	}
 }

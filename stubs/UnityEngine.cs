@@ -95,11 +95,11 @@ public class Transform : Component {
 	public Quaternion rotation = Quaternion.Identity;
 	public Vector3 position { get => parent ? parent.position + localPosition : localPosition; set => localPosition = parent ? value - parent.position : value; }
 	public Transform root => parent ? parent.root : this;
-	List<Transform> children => Engine.scene.Select(g => g.transform).Where(t => t.parent == this).ToList();
+	List<GameObject> children => Engine.scene.FindAll(g => g.transform.parent == this);
 	public int childCount => children.Count;
-	public Transform GetChild (int i) => children[i];
+	public Transform GetChild (int i) => children[i].transform;
 	public void Rotate (float x, float y, float z) => rotation *= Quaternion.Euler(x, y, z);
-	public void Translate (Vector3 v) => localPosition += Vector3.Transform(v, rotation);
+	public void Translate (Vector3 v, Space s = 0) => position += s > 0 ? v : Vector3.Transform(v, rotation);
 }
 
 public class Renderer : Component {
@@ -110,6 +110,7 @@ public class Collider : Component { }
 public record Collision (GameObject gameObject);
 public record WaitForSeconds (float seconds);
 public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+public enum Space { Self, World }
 
 public class MonoBehaviour : Component {
 	internal bool started;
@@ -176,7 +177,6 @@ public static class Engine {
 
 	static void Frame () {
 		Time.time += Time.deltaTime;
-		timers.RemoveAll(t => !scene.Contains(t.owner.gameObject));
 		foreach (var t in timers.Where(t => t.at <= Time.time).ToList()) if (timers.Contains(t)) t.Run();
 		foreach (var b in Behaviours()) {
 			if (!b.started) { b.started = true; b.Call("Start"); }

@@ -11,6 +11,7 @@ public class GameTests {
 		Example.Scene();
 		Engine.Play(2.1f);
 		Assert.AreEqual(2, Count("Rock"));
+		Assert.IsTrue(Engine.scene.Find(g => g.name == "Rock").transform.position.x < -2.1);
 		Assert.AreEqual(2, Count("Rocket") + Count("Explosion"));
 	}
 
